@@ -480,7 +480,7 @@ namespace PDF_Convert.bllConvert
                     tempFileEx = sOld5 + " PDF";
                     break;
                 case FORMAT.EBOOKword:
-                    tempFileEx = sOld5 + " WOED";
+                    tempFileEx = sOld5 + " WORD";
                     break;
                 case FORMAT.EBOOKtxt:
                     tempFileEx = sOld5 + " TXT";
